@@ -11,26 +11,6 @@ using System.IO;
 
 namespace AkorDefterim
 {
-    #region ChangeSongInformations Event Definition
-
-    public delegate void ChangeSongInformations_EventHandler(int SingerID, int SongID);
-
-    #endregion
-
-    #region NewSingerAdded Event Definition
-
-    public delegate void NewSingerAdded_EventHandler(int SingerID);
-
-    #endregion
-
-    #region NewSongSaved Event Definiton
-    public delegate void NewSongSaved_EventHandler(int SongID, string SongName);
-    #endregion
-
-    #region NewSongCreated Event Definiton
-    public delegate void NewSongCreated_EventHandler(int SingerID);
-    #endregion
-
     public class SongPageUC : System.Windows.Forms.UserControl
     {
         private System.ComponentModel.IContainer components;
