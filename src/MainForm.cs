@@ -223,6 +223,7 @@ namespace AkorDefterim
 				if (this.lBSingers.Items.Count>0)
 				{
 					lBSingers.SelectedIndex=0;
+					SelectedSingerID=(int)lBSingers.SelectedValue;
 					GetListOfSongTitle();
 				}
 				else
@@ -643,7 +644,7 @@ namespace AkorDefterim
 			{
 				// Jump to the singer the new song belongs to. Lists or values that are not ready
 				// are ignored.
-				if((int)lBSingers.SelectedValue!=SelectedSinger)
+				if(!SelectedSinger.Equals(lBSingers.SelectedValue))
 				lBSingers.SelectedValue=SelectedSinger;
 			}
 			catch
@@ -653,7 +654,7 @@ namespace AkorDefterim
 
 		private void songPageUC_NewSongSaved(int SingerID, string SongName)
 		{
-			if((int)lBSingers.SelectedValue!=SingerID)
+			if(!SingerID.Equals(lBSingers.SelectedValue))
 			{
 				GetListOfSinger();
 				lBSingers.SelectedValue=SingerID;
@@ -678,7 +679,7 @@ namespace AkorDefterim
 		{
 			// The selection handler reloads songs only when the singer ID differs. Otherwise,
 			// songs are reloaded directly so the renamed or edited song appears.
-			if((int)lBSingers.SelectedValue!=singerID||this.lBSingers.SelectedIndex==0)
+			if((int)lBSingers.SelectedValue!=singerID)
 			{
 				lBSingers.SelectedValue=singerID;
 			}
