@@ -117,8 +117,8 @@ namespace AkorDefterim.Tests
         // Raises one of the control's own events, as Windows Forms does for a user's key or click.
         protected static void Raise(Control control, string onEvent, EventArgs e)
         {
-            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
-                           .Invoke(control, new object[] { e });
+            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
+                             .Invoke(control, new object[] { e });
         }
 
         protected static void KeyUp(Control control, Keys key)
@@ -129,6 +129,13 @@ namespace AkorDefterim.Tests
         protected static void DoubleClick(Control control)
         {
             Raise(control, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
+        }
+
+        // Presses a key in a control as Windows Forms passes it on before the control's own handling.
+        protected static void Press(Control control, Keys keys)
+        {
+            Message message = Message.Create(control.Handle, 0x0100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero);
+            typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { message, keys });
         }
 
         // Types a key into a text box as the keyboard does, through its window procedure.
@@ -163,6 +170,37 @@ namespace AkorDefterim.Tests
                 form.BeginInvoke(handler, form);
             };
             timer.Start();
+        }
+
+        // A file, font or colour dialog: its window's owner is the dialog object itself.
+        protected static T Dialog<T>(Form form) where T : CommonDialog
+        {
+            return (T)form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        // Presses one of the dialog's own buttons: okButton, openSaveButton.
+        protected static void Push(CommonDialog dialog, string button)
+        {
+            Type type = dialog.GetType();
+            while (type.GetField(button, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+            {
+                type = type.BaseType;
+            }
+            ((Button)type.GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+        }
+
+        // Picks a file in an open or save dialog by its full path. Mono's
+        // save dialog starts on the desktop, and refuses to leave one that doesn't exist.
+        protected static Action<Form> Pick(string path)
+        {
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
+            return form =>
+            {
+                FileDialog dialog = Dialog<FileDialog>(form);
+                ComboBox name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                name.Text = path;
+                Push(dialog, "openSaveButton");
+            };
         }
 
         protected static Action<Form> Reply(DialogResult result)
