@@ -106,7 +106,8 @@ namespace DevComponents.DotNetBar
             {
                 if (toolTip == null)
                 {
-                    toolTip = new ToolTip();
+                    // Shown whether or not the window is the active one, as the library's tooltips are.
+                    toolTip = new ToolTip { ShowAlways = true };
                 }
                 toolTip.SetToolTip(this, value);
             }
@@ -323,7 +324,7 @@ namespace DevComponents.DotNetBar.Controls
             e.DrawBackground();
             if (e.Index >= 0)
             {
-                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), Font, e.Bounds, e.ForeColor, TextFormatFlags.VerticalCenter);
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), Font, e.Bounds, e.ForeColor, TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter);
             }
             e.DrawFocusRectangle();
             base.OnDrawItem(e);

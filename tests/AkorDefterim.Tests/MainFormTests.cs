@@ -80,9 +80,7 @@ namespace AkorDefterim.Tests
             int tarkan = AddSinger("Tarkan");
             AddSong(sezen, "Firuze", "Am");
             Start();
-            Main.lBSingers.SelectedValue = sezen;
-            Main.lBSongs.SelectedIndex = 0;
-            KeyUp(Main.lBSongs, Keys.Enter);
+            OpenFirstSong(sezen);
             Answer(info =>
             {
                 Find<ComboBoxEx>(info, "cBXSingerList").Text = "Tarkan";
@@ -141,9 +139,7 @@ namespace AkorDefterim.Tests
 
             Main.Close();
             Start();
-            Main.lBSingers.SelectedValue = tarkan;
-            Main.lBSongs.SelectedIndex = 0;
-            DoubleClick(Main.lBSongs);
+            OpenFirstSong(tarkan);
             Assert.Equal("Am Em", Page.rTBSongLyrics1.Text.TrimEnd());
             Assert.Equal("C F", Page.rTBSongLyrics2.Text.TrimEnd());
         }
@@ -154,9 +150,7 @@ namespace AkorDefterim.Tests
             int sezen = AddSinger("Sezen Aksu");
             int firuze = AddSong(sezen, "Firuze", "Am", "Em");
             Start();
-            Main.lBSingers.SelectedValue = sezen;
-            Main.lBSongs.SelectedIndex = 0;
-            DoubleClick(Main.lBSongs);
+            OpenFirstSong(sezen);
             Page.rTBSongLyrics1.Text = "Dm";
             Answer(Reply(DialogResult.OK));
             Find<ButtonX>(Main, "btnxSavePage").PerformClick();
@@ -185,9 +179,7 @@ namespace AkorDefterim.Tests
             int song = AddSong(sezen, "Simarik");
             AddSong(tarkan, "Kuzu Kuzu");
             Start();
-            Main.lBSingers.SelectedValue = sezen;
-            Main.lBSongs.SelectedIndex = 0;
-            DoubleClick(Main.lBSongs);
+            OpenFirstSong(sezen);
             Page.cBXSingerList.SelectedValue = tarkan;
             Page.txtSongName.Text = "Şımarık";
             Answer(Reply(DialogResult.OK));
@@ -205,9 +197,7 @@ namespace AkorDefterim.Tests
             AddSinger("Tarkan");
             int song = AddSong(sezen, "Firuze");
             Start();
-            Main.lBSingers.SelectedValue = sezen;
-            Main.lBSongs.SelectedIndex = 0;
-            DoubleClick(Main.lBSongs);
+            OpenFirstSong(sezen);
             Page.txtSongName.Text = "Gülümse";
             Answer(Reply(DialogResult.OK));
             Find<ButtonX>(Main, "btnxChangeInfo").PerformClick();

@@ -99,6 +99,14 @@ namespace AkorDefterim.Tests
             return Main;
         }
 
+        // Picks the singer and its first song, and opens the song with a double-click.
+        protected void OpenFirstSong(int singerID)
+        {
+            Main.lBSingers.SelectedValue = singerID;
+            Main.lBSongs.SelectedIndex = 0;
+            DoubleClick(Main.lBSongs);
+        }
+
         protected T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).Single();

@@ -165,9 +165,7 @@ namespace AkorDefterim.Tests
             int tarkan = AddSinger("Tarkan");
             AddSong(tarkan, "Kuzu Kuzu", "Am");
             Start();
-            Main.lBSingers.SelectedValue = tarkan;
-            Main.lBSongs.SelectedIndex = 0;
-            DoubleClick(Main.lBSongs);
+            OpenFirstSong(tarkan);
             Answer(Reply(DialogResult.OK));
             Press(Page.rTBSongLyrics2, Keys.F2);
             Page.txtSongName.Text = "Şımarık";
@@ -185,9 +183,7 @@ namespace AkorDefterim.Tests
             int tarkan = AddSinger("Tarkan");
             AddSong(tarkan, "Kuzu Kuzu", "Am");
             Start();
-            Main.lBSingers.SelectedValue = tarkan;
-            Main.lBSongs.SelectedIndex = 0;
-            DoubleClick(Main.lBSongs);
+            OpenFirstSong(tarkan);
             Answer(Reply(DialogResult.OK));
             Find<ButtonX>(Main, "btnxSavePage").PerformClick();
             Assert.True(File.Exists(Path.Combine(Folder, "temp1.rtf")));
