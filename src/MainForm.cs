@@ -642,8 +642,8 @@ namespace AkorDefterim
 		{
 			try
 			{
-				// Jump to the singer the new song belongs to. Lists or values that are not ready
-				// are ignored.
+				// Jump to the singer the new song belongs to, also when no singer is selected yet.
+				// Lists that are not ready are ignored.
 				if(!SelectedSinger.Equals(lBSingers.SelectedValue))
 				lBSingers.SelectedValue=SelectedSinger;
 			}
