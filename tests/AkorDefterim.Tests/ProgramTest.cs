@@ -197,8 +197,8 @@ namespace AkorDefterim.Tests
             ((Button)type.GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
         }
 
-        // Picks a file in an open or save dialog by its full path. Mono's
-        // save dialog starts on the desktop, and refuses to leave one that doesn't exist.
+        // Picks a file in an open or save dialog by its full path. Mono's save dialog starts on the
+        // desktop, and refuses to leave one that doesn't exist.
         protected static Action<Form> Pick(string path)
         {
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
