@@ -71,6 +71,7 @@ namespace AkorDefterim
 
                 dtSingers = new DataTable();
 				da.Fill(dtSingers);
+				conn.Close();
 				// Detach the selection handler while rebinding, so that swapping the DataSource
 				// does not run a song query for a half-bound list. It is reattached right after.
 				lBSingers.SelectedIndexChanged-=new System.EventHandler(this.lBSingers_SelectedIndexChanged);
@@ -82,6 +83,9 @@ namespace AkorDefterim
 				// this list never share one table or its current row.
 				songPageUC.dtListOfSinger=dtSingers.Copy();
 				songPageUC.SetListOfSingerDataSource();
+				// The singer that the rebinding selected gets its songs and becomes SelectedSingerID,
+				// as a user's pick would.
+				lBSingers_SelectedIndexChanged(lBSingers, EventArgs.Empty);
 
 			}
 			catch(Exception exc)
@@ -104,6 +108,7 @@ namespace AkorDefterim
 
 			dtSongs=new DataTable();
 			da.Fill(dtSongs);
+			conn.Close();
 			lBSongs.DataSource=dtSongs;
 			lBSongs.DisplayMember=dtSongs.Columns[1].ToString();
 			lBSongs.ValueMember=dtSongs.Columns[0].ToString();		
@@ -279,6 +284,9 @@ namespace AkorDefterim
 		{
 			try
 			{
+				// With no song picked the panel keeps the song that it shows.
+				if(lBSongs.SelectedValue==null)
+					return;
 				songPageUC.cBXSingerList.SelectedValue=lBSingers.SelectedValue;
 				songPageUC.txtSongName.Text=lBSongs.Text;
 				OpenSongLyrics();

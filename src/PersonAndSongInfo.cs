@@ -79,6 +79,7 @@ namespace AkorDefterim
             conOdb.Open();
             dtPersons = new DataTable();
             daFillperson.Fill(dtPersons);
+            conOdb.Close();
             this.cBXSingerList.DataSource = dtPersons;
             this.cBXSingerList.DisplayMember = dtPersons.Columns[1].ToString();
             this.cBXSingerList.ValueMember = dtPersons.Columns[0].ToString();
@@ -124,6 +125,7 @@ namespace AkorDefterim
             cmdLyricInsert.Parameters.AddWithValue("@ID", LyricID);
             conOdb.Open();
             cmdLyricInsert.ExecuteNonQuery();
+            conOdb.Close();
         }
         /// <summary>
         /// Disposing on close means the form cannot be shown again after it closes.
@@ -144,6 +146,7 @@ namespace AkorDefterim
             cmdSingerInsert.Parameters.AddWithValue("@SingerName", txtxOtherSinger.Text.Trim());
             conODB.Open();
             cmdSingerInsert.ExecuteNonQuery();
+            conODB.Close();
             // Waits a second before the singer list is read back from the database file.
             System.Threading.Thread.Sleep(1000);
             GetListOfSinger();
@@ -151,9 +154,10 @@ namespace AkorDefterim
             // combo box may select either one.
             this.cBXSingerList.Text = this.txtxOtherSinger.Text.Trim();
             this.txtxOtherSinger.Text = "";
-            if (NewSingerAddededEvent != null)
+            if (NewSingerAddededEvent != null && cBXSingerList.SelectedValue != null)
             {
-                // SelectedValue is the ID of whichever singer the text match selected.
+                // SelectedValue is the ID of whichever singer the text match selected. When the
+                // text selects none, there is no ID to pass on.
                 NewSingerAddededEvent.Invoke((int)cBXSingerList.SelectedValue);
             }
             this.txtxSongTitle.Focus();

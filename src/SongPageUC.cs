@@ -797,25 +797,12 @@ namespace AkorDefterim
 
                             RichTextBox rtbTemp = new RichTextBox();
                             rtbTemp.Rtf = "";
-                            // This joins the two sheets into one RTF document. Part 1 is sheet 1
-                            // without its final closing brace, e.g. "{\rtf1{\fonttbl..}A\par}"
-                            // becomes "{\rtf1{\fonttbl..}A\par".
-                            string part1 = this.rTBSongLyrics1.Rtf.Substring(0, rTBSongLyrics1.Rtf.LastIndexOf('}'));
-
-                            string part2 = this.rTBSongLyrics2.Rtf.Substring(0, rTBSongLyrics2.Rtf.LastIndexOf('}'));
-
-                            // Keeps only what follows the last '}' left in sheet 2, which drops
-                            // its header groups. For "{\rtf1{\fonttbl..}B\par" this leaves
-                            // "B\par". If a group closes inside sheet 2's body, the text before
-                            // that brace is dropped too.
-                            part2 = part2.Substring(part2.LastIndexOf('}')+1, part2.Length - (part2.LastIndexOf('}')+1));
-                            // Adds back sheet 2's closing brace, so the joined text is
-                            // "{\rtf1{\fonttbl..}A\parB\par}". Sheet 2's font and colour indices
-                            // are then read against sheet 1's tables.
-                            part2 += this.rTBSongLyrics2.Rtf.Substring(this.rTBSongLyrics2.Rtf.LastIndexOf('}'),
-                                     this.rTBSongLyrics2.Rtf.Length - this.rTBSongLyrics2.Rtf.LastIndexOf('}'));
-
-                            rtbTemp.Rtf = part1 + part2;
+                            // This joins the two sheets into one RTF document: sheet 2 goes in at
+                            // the end of sheet 1 as SelectedRtf, which reads sheet 2's own font and
+                            // colour tables and keeps the groups of its body.
+                            rtbTemp.Rtf = this.rTBSongLyrics1.Rtf;
+                            rtbTemp.Select(rtbTemp.TextLength, 0);
+                            rtbTemp.SelectedRtf = this.rTBSongLyrics2.Rtf;
 
                             if (extension == ".rtf")
                             {
@@ -829,6 +816,7 @@ namespace AkorDefterim
                                 // .rtf or .txt writes nothing.
                                 rtbTemp.SaveFile(sfd.FileName, RichTextBoxStreamType.PlainText);
                             }
+                            rtbTemp.Dispose();
 
                         }
                     }
@@ -942,6 +930,7 @@ namespace AkorDefterim
         {
             HelpForm hf = new HelpForm();
             hf.ShowDialog();
+            hf.Dispose();
         }
 
         private void btnxChangeInfo_Click(object sender, EventArgs e)

@@ -107,17 +107,22 @@ namespace System.Data.OleDb
 
         public OleDbDataReader ExecuteReader()
         {
-            return new OleDbDataReader(ToSqlite().ExecuteReader());
+            SqliteCommand command = ToSqlite();
+            return new OleDbDataReader(command.ExecuteReader(), command);
         }
     }
 
     public class OleDbDataReader
     {
         readonly SqliteDataReader reader;
+        readonly SqliteCommand command;
 
-        internal OleDbDataReader(SqliteDataReader reader)
+        // The command is disposed with the reader, since SQLite keeps the file open while a
+        // command of the connection is alive.
+        internal OleDbDataReader(SqliteDataReader reader, SqliteCommand command)
         {
             this.reader = reader;
+            this.command = command;
         }
 
         public bool HasRows
@@ -144,6 +149,7 @@ namespace System.Data.OleDb
         public void Close()
         {
             reader.Close();
+            command.Dispose();
         }
     }
 

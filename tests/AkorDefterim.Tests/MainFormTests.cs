@@ -16,6 +16,7 @@ namespace AkorDefterim.Tests
             AddSinger("ahmet Kaya");
             Start();
             Assert.Equal(new[] { "ahmet Kaya", "Barış Manço", "Sezen Aksu" }, Items(Main.lBSingers));
+            Assert.Equal(0, DatabaseHandles());
         }
 
         [Fact]
@@ -31,6 +32,7 @@ namespace AkorDefterim.Tests
             Assert.Equal(new[] { "Firuze", "Gülümse" }, Items(Main.lBSongs));
             Main.lBSingers.SelectedValue = baris;
             Assert.Equal(new[] { "Dönence" }, Items(Main.lBSongs));
+            Assert.Equal(0, DatabaseHandles());
         }
 
         [Fact]
@@ -47,6 +49,7 @@ namespace AkorDefterim.Tests
             Assert.Equal("Dm G", Page.rTBSongLyrics2.Text.TrimEnd());
             Assert.Equal("Barış Manço", Page.cBXSingerList.Text);
             Assert.Equal("Dönence", Page.txtSongName.Text);
+            Assert.Equal(0, DatabaseHandles());
 
             Page.rTBSongLyrics1.Text = "C F";
             DoubleClick(Main.lBSongs);
@@ -59,16 +62,19 @@ namespace AkorDefterim.Tests
             AddSinger("Sezen Aksu");
             Start();
             string selected = null;
+            int handles = -1;
             Answer(info =>
             {
                 Find<TextBoxX>(info, "txtxOtherSinger").Text = " Tarkan ";
                 Find<ButtonX>(info, "btnxAddSinger").PerformClick();
+                handles = DatabaseHandles();
                 selected = Find<ComboBoxEx>(info, "cBXSingerList").Text;
                 info.Close();
             });
             Find<ButtonX>(Main, "btnxNewSong").PerformClick();
             int tarkan = (int)(long)Query("SELECT ID FROM Singers WHERE SingerName='Tarkan'").Single()[0];
             Assert.Equal("Tarkan", selected);
+            Assert.Equal(0, handles);
             Assert.Equal(tarkan, Main.lBSingers.SelectedValue);
             Assert.Equal(new[] { "Sezen Aksu", "Tarkan" }, Items(Main.lBSingers));
         }

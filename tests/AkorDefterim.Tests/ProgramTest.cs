@@ -48,7 +48,10 @@ namespace AkorDefterim.Tests
                 connection.Open();
                 if (isNew)
                 {
-                    new SqliteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Songs.sql")), connection).ExecuteNonQuery();
+                    using (SqliteCommand schema = new SqliteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Songs.sql")), connection))
+                    {
+                        schema.ExecuteNonQuery();
+                    }
                 }
                 using (SqliteCommand command = new SqliteCommand(sql, connection))
                 {
@@ -69,6 +72,12 @@ namespace AkorDefterim.Tests
                     return rows;
                 }
             }
+        }
+
+        // How many handles to Songs.dat the program holds open.
+        protected static int DatabaseHandles()
+        {
+            return Directory.GetFiles("/proc/self/fd").Count(fd => (Mono.Unix.UnixPath.TryReadLink(fd) ?? "").EndsWith("Songs.dat"));
         }
 
         protected int AddSinger(string name)

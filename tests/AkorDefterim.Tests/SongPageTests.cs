@@ -110,6 +110,10 @@ namespace AkorDefterim.Tests
             Start();
             Page.rTBSongLyrics1.Text = "Am Em";
             Page.rTBSongLyrics2.Text = "Dm G";
+            Page.rTBSongLyrics2.SelectAll();
+            Page.rTBSongLyrics2.SelectionColor = Color.Red;
+            Page.rTBSongLyrics2.SelectionFont = new Font(FontFamily.GenericMonospace, 14);
+            string font = Page.rTBSongLyrics2.SelectionFont.Name;
             Answer(Pick(Path.Combine(Folder, "sarki.rtf")));
             Tool("Farklı Kaydet");
             Answer(Pick(Path.Combine(Folder, "sarki.txt")));
@@ -120,6 +124,9 @@ namespace AkorDefterim.Tests
             {
                 file.LoadFile(Path.Combine(Folder, "sarki.rtf"));
                 Assert.Equal("Am Em\nDm G", file.Text.TrimEnd());
+                file.Select(6, 4);
+                Assert.Equal(Color.Red.ToArgb(), file.SelectionColor.ToArgb());
+                Assert.Equal(font, file.SelectionFont.Name);
             }
             Assert.Equal("Am Em\nDm G", File.ReadAllText(Path.Combine(Folder, "sarki.txt")).TrimEnd());
             Assert.False(File.Exists(Path.Combine(Folder, "sarki.doc")));
