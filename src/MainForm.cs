@@ -228,7 +228,6 @@ namespace AkorDefterim
 				if (this.lBSingers.Items.Count>0)
 				{
 					lBSingers.SelectedIndex=0;
-					SelectedSingerID=(int)lBSingers.SelectedValue;
 					GetListOfSongTitle();
 				}
 				else
