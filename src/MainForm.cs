@@ -65,7 +65,6 @@ namespace AkorDefterim
 				string Sql="SELECT ID, SingerName FROM Singers ORDER BY SingerName" ;
 				
 				OleDbConnection conn=new OleDbConnection(OdbConnStr);
-				OleDbCommand cmd=new OleDbCommand(Sql,conn);
 				OleDbDataAdapter da=new OleDbDataAdapter(Sql,conn);
 				conn.Open();
 
@@ -99,7 +98,6 @@ namespace AkorDefterim
 			string Sql="SELECT ID, SongTitle FROM Songs WHERE SingerID=? ORDER BY SongTitle" ;
 				
 			OleDbConnection conn=new OleDbConnection(OdbConnStr);
-			OleDbCommand cmd=new OleDbCommand(Sql,conn);
 			OleDbDataAdapter da=new OleDbDataAdapter(Sql,conn);
 			// Filters songs by the singer list's current SelectedValue, so the singer list must be
 			// bound and selected before this runs.

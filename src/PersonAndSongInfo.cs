@@ -74,7 +74,6 @@ namespace AkorDefterim
         {
             string strGetPersons = "SELECT ID, SingerName FROM Singers ORDER BY SingerName";
             OleDbConnection conOdb = new OleDbConnection(OdbConnStr);
-            OleDbCommand cmdFillPersonsData = new OleDbCommand(strGetPersons, conOdb);
             OleDbDataAdapter daFillperson = new OleDbDataAdapter(strGetPersons, conOdb);
             conOdb.Open();
             dtPersons = new DataTable();

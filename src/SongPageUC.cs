@@ -796,7 +796,6 @@ namespace AkorDefterim
                             string extension = Path.GetExtension(sfd.FileName).ToLower();
 
                             RichTextBox rtbTemp = new RichTextBox();
-                            rtbTemp.Rtf = "";
                             // This joins the two sheets into one RTF document: sheet 2 goes in at
                             // the end of sheet 1 as SelectedRtf, which reads sheet 2's own font and
                             // colour tables and keeps the groups of its body.
