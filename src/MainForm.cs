@@ -634,7 +634,7 @@ namespace AkorDefterim
 			isRefreshList=true;
 		}
 
-		private void RefrehSingerList()
+		private void RefreshSingerList()
 		{
 			// Keep the ID before rebinding, because a new DataSource resets the selection.
 			int selectedID=(int)lBSingers.SelectedValue;
@@ -806,7 +806,7 @@ namespace AkorDefterim
 				singerNameChangeForm.Dispose();
 				if(isRefreshList)
 				{
-					RefrehSingerList();
+					RefreshSingerList();
 					isRefreshList=false;
 				}
 			}

@@ -24,30 +24,30 @@ namespace AkorDefterim
         /// <summary>
         /// Backing delegate for NewSongAdded; it is null until a handler subscribes.
         /// </summary>
-        NewSongAdded_EventHandler NewSongAddededEvent;
+        NewSongAdded_EventHandler NewSongAddedEvent;
         public event NewSongAdded_EventHandler NewSongAdded
         {
             add
             {
                 
-                NewSongAddededEvent += value;
+                NewSongAddedEvent += value;
             }
             remove
             {
-                NewSongAddededEvent -= value;
+                NewSongAddedEvent -= value;
             }
         }
-        NewSingerAdded_EventHandler NewSingerAddededEvent;
+        NewSingerAdded_EventHandler NewSingerAddedEvent;
         public event NewSingerAdded_EventHandler NewSingerAdded
         {
             add
             {
 
-                NewSingerAddededEvent += value;
+                NewSingerAddedEvent += value;
             }
             remove
             {
-                NewSingerAddededEvent -= value;
+                NewSingerAddedEvent -= value;
             }
         }
         public string Person;
@@ -101,11 +101,11 @@ namespace AkorDefterim
         {
             if (this.cBXSingerList.Items.Count > 0 && this.cBXSingerList.SelectedIndex > -1)
             {
-                if (NewSongAddededEvent != null)
+                if (NewSongAddedEvent != null)
                 {
                     // SelectedValue holds the ID column, so the cast to int depends on ValueMember
                     // being set in GetListOfSinger.
-                    NewSongAddededEvent.Invoke((int)cBXSingerList.SelectedValue, txtxSongTitle.Text.Trim());
+                    NewSongAddedEvent.Invoke((int)cBXSingerList.SelectedValue, txtxSongTitle.Text.Trim());
                 }
                 this.Close();
             }
@@ -118,12 +118,12 @@ namespace AkorDefterim
         {
             string strLyricUpdateCommand = "UPDATE Lyrics SET PersonID=?, SongTitle=? WHERE ID=?";
             OleDbConnection conOdb = new OleDbConnection(OdbConnStr);
-            OleDbCommand cmdLyricInsert = new OleDbCommand(strLyricUpdateCommand, conOdb);
-            cmdLyricInsert.Parameters.AddWithValue("@PersonID", PersonID);
-            cmdLyricInsert.Parameters.AddWithValue("@SongTitle", SongTitle);
-            cmdLyricInsert.Parameters.AddWithValue("@ID", LyricID);
+            OleDbCommand cmdLyricUpdate = new OleDbCommand(strLyricUpdateCommand, conOdb);
+            cmdLyricUpdate.Parameters.AddWithValue("@PersonID", PersonID);
+            cmdLyricUpdate.Parameters.AddWithValue("@SongTitle", SongTitle);
+            cmdLyricUpdate.Parameters.AddWithValue("@ID", LyricID);
             conOdb.Open();
-            cmdLyricInsert.ExecuteNonQuery();
+            cmdLyricUpdate.ExecuteNonQuery();
             conOdb.Close();
         }
         /// <summary>
@@ -153,11 +153,11 @@ namespace AkorDefterim
             // combo box may select either one.
             this.cBXSingerList.Text = this.txtxOtherSinger.Text.Trim();
             this.txtxOtherSinger.Text = "";
-            if (NewSingerAddededEvent != null && cBXSingerList.SelectedValue != null)
+            if (NewSingerAddedEvent != null && cBXSingerList.SelectedValue != null)
             {
                 // SelectedValue is the ID of whichever singer the text match selected. When the
                 // text selects none, there is no ID to pass on.
-                NewSingerAddededEvent.Invoke((int)cBXSingerList.SelectedValue);
+                NewSingerAddedEvent.Invoke((int)cBXSingerList.SelectedValue);
             }
             this.txtxSongTitle.Focus();
         }
