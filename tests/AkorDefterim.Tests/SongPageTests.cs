@@ -163,7 +163,7 @@ namespace AkorDefterim.Tests
             DoubleClick(Main.lBSingers);
             Assert.Equal(new[] { "Yardım", "Yardım", "Parça Bilgileri", "Yardım", "Sanatçı Adı Değişikliği", "Yardım" }, Shown);
             Assert.Contains("F2", text);
-            Assert.Empty(Application.OpenForms.Cast<Form>().Where(f => f != Main));
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f != Main);
         }
 
         [Fact]
